@@ -9,7 +9,6 @@ using DHI.Generic.MikeZero.DFS;
 using DHI.Generic.MikeZero;
 using DHI.Generic.MikeZero.DFS.dfs123;
 using DHI.Generic.MikeZero.EUM;
-using EvnoMex.InputOutput;
 
 namespace EvnoMex
 {

@@ -3,10 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Linq;
 
-using ToolBox;
 
-using MikeZero.DFS;
-using MikeZero.DFS.dfs123;
 using DotSpatial.Topology;
 
 namespace EvnoMex

@@ -385,6 +385,8 @@ namespace EvnoMex
             // because the file is reloaded.
             if (done_reproject) //reproject back 
                 {
+                // The reopen reads run op's own file, not the shape file loaded last.
+                openFileDialog_ShpFileIn.FileName = System.IO.Path.Combine(_currentRegistration.FilePath[op], op == 1 ? textBox_ShpNameIn1.Text : op == 2 ? textBox_ShpNameIn2.Text : textBox_ShpNameIn3.Text);
                 OpenShapeFile(op);
                 if (op == 1)
                     {

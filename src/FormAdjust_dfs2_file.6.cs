@@ -1,17 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Generic;
-using static Generic.LTDFSnet;
-using static Generic.LTGIS;
-using static Generic.LTEXT;
-using static Generic.LT6C;
-using static Generic.LTMZedit;
-using NF = Generic.LTGIS.NamesFields;
-using static Generic.LTMath;
-using static Generic.LTConv;
-using static Generic.LTFind;
-using static Generic.LTLAG;
-using static Generic.LTPfD;
 
 namespace EvnoMex
 {

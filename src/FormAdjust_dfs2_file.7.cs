@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 
-using EvnoMex_DFS;
 
 using DotSpatial.Data;
 using DotSpatial.Topology;
