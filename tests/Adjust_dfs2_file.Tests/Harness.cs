@@ -220,9 +220,9 @@ namespace EvnoMex.Tests
         public static string Lines(string dir, string name, params (string Name, double[] XY)[] lines)
         {
             string path = Path.Combine(dir, name + ".shp");
-            Shapefile.WriteAllFeatures(lines.Select(l => (IFeature)new Feature(
+            Shapefile.WriteAllFeatures(lines.Select((l, n) => (IFeature)new Feature(
                 new LineString(Enumerable.Range(0, l.XY.Length / 2).Select(i => new Coordinate(l.XY[2 * i], l.XY[2 * i + 1])).ToArray()),
-                new AttributesTable { { "Name", l.Name } })), path);
+                new AttributesTable { { "Id", n }, { "Name", l.Name } })), path);
             return path;
         }
 
