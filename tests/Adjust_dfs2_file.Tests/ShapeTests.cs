@@ -7,8 +7,6 @@ namespace EvnoMex.Tests
 {
     public class ShapeTests
     {
-        private const string Utm32 = "PROJCS[\"WGS_1984_UTM_Zone_32N\",GEOGCS[\"GCS_WGS_1984\",DATUM[\"D_WGS_1984\",SPHEROID[\"WGS_1984\",6378137.0,298.257223563]],PRIMEM[\"Greenwich\",0.0],UNIT[\"Degree\",0.0174532925199433]],PROJECTION[\"Transverse_Mercator\"],PARAMETER[\"False_Easting\",500000.0],PARAMETER[\"False_Northing\",0.0],PARAMETER[\"Central_Meridian\",9.0],PARAMETER[\"Scale_Factor\",0.9996],PARAMETER[\"Latitude_Of_Origin\",0.0],UNIT[\"Meter\",1.0]]";
-
         private static readonly string[] Columns = { "Id", "Name", "MAE", "Data_type", "Layer" };
 
         [Fact]
@@ -16,7 +14,7 @@ namespace EvnoMex.Tests
         {
             Ui.Run(() =>
             {
-                Scenario s = new Scenario(new[] { new Station("P1", 1, 1, 2), new Station("P2", 3, 2, 1) }, new[] { new Station("P1", 1, 1, 1) }, prj: Utm32);
+                Scenario s = new Scenario(new[] { new Station("P1", 1, 1, 2), new Station("P2", 3, 2, 1) }, new[] { new Station("P1", 1, 1, 1) }, prj: Data.Utm32);
                 Tool tool = new Tool();
                 tool.Call("button_ShpFileIn1_Click", s.Shp1);
                 Assert.Equal("run1.shp", tool.Text("textBox_ShpNameIn1"));
