@@ -15,7 +15,7 @@ namespace EvnoMex
         public EUM_2012r()
         {
             _itemTypes = EumItemTypes.Table;
-            okRead = _itemTypes != null && _itemTypes.Length > 0;
+            okRead = _itemTypes.Length > 0;
         }
 
         /// <summary>

@@ -97,7 +97,7 @@ namespace DHI.Generic.MikeZero.DFS.dfs123
 
         public float[] ReadItemTimeStep(int item, int timeStep)
         {
-            byte[] bytes = new byte[XCount * YCount * sizeof(float)];
+            byte[] bytes = new byte[ItemBytes];
             _stream.Position = Offset(item, timeStep);
             if (_stream.Read(bytes, 0, bytes.Length) != bytes.Length) throw new EndOfStreamException("Item " + item + " of time step " + timeStep + " is missing.");
             float[] data = new float[XCount * YCount];
