@@ -1370,6 +1370,7 @@ namespace EvnoMex
             this.Text = "Adjust a dfs2 File based on MIKE SHE Statistics";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FormAdjust_dfs2_file_FormClosing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormAdjust_dfs2_file_KeyDown);
+            this.KeyPreview = true;
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
             this.groupBox_Dfs2In2.ResumeLayout(false);

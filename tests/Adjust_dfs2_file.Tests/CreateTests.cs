@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ProjNet.CoordinateSystems;
 using ProjNet.CoordinateSystems.Transformations;
@@ -216,10 +218,13 @@ namespace EvnoMex.Tests
                 Tool tool = new Tool();
                 tool.Load(s);
                 ToolStripProgressBar progress = tool.Get<ToolStripProgressBar>("toolStripProgressBar1");
+                Button create = tool.Get<Button>("button_createDfs2");
+                MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
                 Timer escape = new Timer { Interval = 1 };
                 escape.Tick += (sender, e) =>
                 {
-                    if (progress.Value > 0 && progress.Value < progress.Maximum) tool.Call("FormAdjust_dfs2_file_KeyDown", tool.Form, new KeyEventArgs(Keys.Escape));
+                    // Esc as the window delivers it: a WM_KEYDOWN to the focused Create button
+                    if (progress.Value > 0 && progress.Value < progress.Maximum) wndProc.Invoke(create, new object[] { Message.Create(create.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero) });
                 };
                 escape.Start();
                 tool.Click("button_createDfs2_Click");
