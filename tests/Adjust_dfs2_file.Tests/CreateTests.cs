@@ -11,6 +11,22 @@ namespace EvnoMex.Tests
 {
     public class CreateTests
     {
+        private sealed class EscapeFilter : IMessageFilter
+        {
+            private readonly Action _onMessage;
+
+            public EscapeFilter(Action onMessage)
+            {
+                _onMessage = onMessage;
+            }
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                _onMessage();
+                return false;
+            }
+        }
+
         private const float Tol = 1e-4f;
 
         private static string LogOf(Scenario s)
@@ -220,15 +236,15 @@ namespace EvnoMex.Tests
                 ToolStripProgressBar progress = tool.Get<ToolStripProgressBar>("toolStripProgressBar1");
                 Button create = tool.Get<Button>("button_createDfs2");
                 MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
-                Timer escape = new Timer { Interval = 1 };
-                escape.Tick += (sender, e) =>
+                // Esc as the window delivers it, while the item loop's DoEvents dispatches the
+                // progress bar's messages: a WM_KEYDOWN to the focused Create button
+                EscapeFilter escape = new EscapeFilter(() =>
                 {
-                    // Esc as the window delivers it: a WM_KEYDOWN to the focused Create button
                     if (progress.Value > 0 && progress.Value < progress.Maximum) wndProc.Invoke(create, new object[] { Message.Create(create.Handle, 0x100, (IntPtr)Keys.Escape, IntPtr.Zero) });
-                };
-                escape.Start();
+                });
+                Application.AddMessageFilter(escape);
                 tool.Click("button_createDfs2_Click");
-                escape.Dispose();
+                Application.RemoveMessageFilter(escape);
                 Assert.Contains("Process Aborted by user", LogOf(s));
                 Assert.Equal("Process Aborted by user", tool.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
             });
