@@ -52,9 +52,8 @@ namespace EvnoMex
         UpdateInitialDir(fileDir);
 
         // The full path is compared with the first point file's path, ignoring case, so the same
-        // file cannot be loaded twice. This assumes comboBox_ShpPathIn1 has a selected item; an
-        // index of -1 would throw here.
-        bool okFiles = !openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn1.Items[comboBox_ShpPathIn1.SelectedIndex].ToString(), textBox_ShpNameIn1.Text), StringComparison.OrdinalIgnoreCase);
+        // file cannot be loaded twice. With no path selected for run 1 there is nothing to compare.
+        bool okFiles = comboBox_ShpPathIn1.SelectedIndex == -1 || !openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn1.Items[comboBox_ShpPathIn1.SelectedIndex].ToString(), textBox_ShpNameIn1.Text), StringComparison.OrdinalIgnoreCase);
         if (okFiles)
         {
           textBox_ShpNameIn2.Text = Path.GetFileName(openFileDialog_ShpFileIn.FileName);
@@ -224,10 +223,10 @@ namespace EvnoMex
         _currentRegistration.FilePath[(int)ScalarVariables.Shp_in3] = fileDir;
         UpdateInitialDir(fileDir);
 
-        // The third file must differ from both the first and the second file. Both path lists need
-        // a selected item for this line to work.
-        bool okFiles = !openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn1.Items[comboBox_ShpPathIn1.SelectedIndex].ToString(), textBox_ShpNameIn1.Text), StringComparison.OrdinalIgnoreCase)
-                      && !openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn2.Items[comboBox_ShpPathIn2.SelectedIndex].ToString(), textBox_ShpNameIn2.Text), StringComparison.OrdinalIgnoreCase);
+        // The third file must differ from both the first and the second file; a path list with no
+        // selected item has no file to compare with.
+        bool okFiles = (comboBox_ShpPathIn1.SelectedIndex == -1 || !openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn1.Items[comboBox_ShpPathIn1.SelectedIndex].ToString(), textBox_ShpNameIn1.Text), StringComparison.OrdinalIgnoreCase))
+                      && (comboBox_ShpPathIn2.SelectedIndex == -1 || !openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn2.Items[comboBox_ShpPathIn2.SelectedIndex].ToString(), textBox_ShpNameIn2.Text), StringComparison.OrdinalIgnoreCase));
         if (okFiles)
         {
           textBox_ShpNameIn3.Text = Path.GetFileName(openFileDialog_ShpFileIn.FileName);
@@ -377,7 +376,7 @@ namespace EvnoMex
 
         // The polyline is checked only against the first point file, not against the second or
         // third.
-        bool okFiles = !openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn1.Items[comboBox_ShpPathIn1.SelectedIndex].ToString(), textBox_ShpNameIn1.Text), StringComparison.OrdinalIgnoreCase);
+        bool okFiles = comboBox_ShpPathIn1.SelectedIndex == -1 || !openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn1.Items[comboBox_ShpPathIn1.SelectedIndex].ToString(), textBox_ShpNameIn1.Text), StringComparison.OrdinalIgnoreCase);
         if (okFiles)
         {
           textBox_ShpNameInP.Text = Path.GetFileName(openFileDialog_ShpFileIn.FileName);
@@ -640,7 +639,7 @@ namespace EvnoMex
         }
         else
         {
-          textBox_Dfs2ProjIn1.Text = "";
+          textBox_Dfs2NameIn1.Text = "";
           textBox_Dfs2ProjIn1.Text = "";
           comboBox_Items1.Items.Clear();
           toolStripStatusLabel1.Text = "Input dfs2 file not read";

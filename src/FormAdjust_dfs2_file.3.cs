@@ -100,7 +100,7 @@ namespace EvnoMex
                 }
                 else
                 {
-                    textBox_Dfs2ProjIn1.Text = "";
+                    textBox_Dfs2NameIn1.Text = "";
                     textBox_Dfs2ProjIn1.Text = "";
                     comboBox_Items1.Items.Clear();
                     toolStripStatusLabel1.Text = "Input dfs2 file not read";
@@ -200,7 +200,7 @@ namespace EvnoMex
                 }
                 else
                 {
-                    textBox_Dfs2ProjIn2.Text = "";
+                    textBox_Dfs2NameIn2.Text = "";
                     textBox_Dfs2ProjIn2.Text = "";
                     comboBox_Items2.Items.Clear();
                     toolStripStatusLabel1.Text = "Input dfs2 file not read";
@@ -287,7 +287,7 @@ namespace EvnoMex
                 }
                 else
                 {
-                    textBox_Dfs2ProjIn2.Text = "";
+                    textBox_Dfs2NameIn2.Text = "";
                     textBox_Dfs2ProjIn2.Text = "";
                     comboBox_Items2.Items.Clear();
                     toolStripStatusLabel1.Text = "Input dfs2 file not read";
@@ -374,7 +374,7 @@ namespace EvnoMex
                 }
                 else
                 {
-                    textBox_Dfs2ProjIn3.Text = "";
+                    textBox_Dfs2NameIn3.Text = "";
                     textBox_Dfs2ProjIn3.Text = "";
                     comboBox_Items3.Items.Clear();
                     toolStripStatusLabel1.Text = "Input dfs2 file not read";
@@ -460,7 +460,7 @@ namespace EvnoMex
                 }
                 else
                 {
-                    textBox_Dfs2ProjIn3.Text = "";
+                    textBox_Dfs2NameIn3.Text = "";
                     textBox_Dfs2ProjIn3.Text = "";
                     comboBox_Items3.Items.Clear();
                     toolStripStatusLabel1.Text = "Input dfs2 file not read";
@@ -540,9 +540,9 @@ namespace EvnoMex
                     for (j=1; j < (fileSplit.Length - 1); j++) {
                         _dfs2FileOut.FileName += "." + fileSplit[j];
                     }
-                    // After the loop j equals Length - 1, which is the last part. For a name with
-                    // no dot, j is 1 and fileSplit[1] is out of range.
-                    _dfs2FileOut.FileName += "_adjusted." + fileSplit[j];
+                    // After the loop j equals Length - 1, which is the last part. A name with no
+                    // dot has no extension to keep.
+                    _dfs2FileOut.FileName += j < fileSplit.Length ? "_adjusted." + fileSplit[j] : "_adjusted";
                 }
             }
         }

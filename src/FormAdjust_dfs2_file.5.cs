@@ -81,8 +81,8 @@ namespace EvnoMex
                     {
                     ProjectionInfo ProjOutDfs = DotSpatial.Projections.ProjectionInfo.FromEsriString(_dfs2FileOut.ProjName);
                     // Only the feature set selected by op is reprojected and its coordinate arrays
-                    // refreshed. The matching loop below always reads _fs1X/_fs1Y, so those are
-                    // the coordinates that matter for single points.
+                    // refreshed. The matching loop below places single points with run op's
+                    // coordinates.
                     if (op == 1) 
                         { 
                         _fs1.Reproject(ProjOutDfs);
@@ -97,6 +97,12 @@ namespace EvnoMex
                         {
                         _fs3.Reproject(ProjOutDfs);
                         GetCoordinatesFromPointShape(_fs3, _nXYfs3, out _fs3X, out _fs3Y);
+                        }
+                    // Polyline vertices are placed on the grid too, so they take its projection.
+                    if (checkBox_Polyline.Checked && _fsP.CanReproject)
+                        {
+                        _fsP.Reproject(ProjOutDfs);
+                        GetCoordinatesFromLineShape();
                         }
                     done_reproject = true;
                     }
@@ -180,6 +186,9 @@ namespace EvnoMex
                 str4 += ", Run3 " + comboBox_Stats3.Items[comboBox_Stats3.SelectedIndex].ToString();
                 }
             _logfile.WriteLine(str4);
+            // Single points are placed with the coordinates of run op, the run reprojected above.
+            float[] fsOpX = op == 2 ? _fs2X : op == 3 ? _fs3X : _fs1X;
+            float[] fsOpY = op == 2 ? _fs2Y : op == 3 ? _fs3Y : _fs1Y;
             // Run 1 drives the loop: features that exist only in Run 2 or Run 3 are never picked
             // up. The logged count of ignored points is the difference in totals, not a list of
             // which features were dropped.
@@ -314,9 +323,10 @@ namespace EvnoMex
                         }
                     else//append point value
                         {
-                        // Single points always use the Run 1 coordinates, whatever the Run 2 or
-                        // Run 3 positions are.
-                        Get1PointIndexes(_fs1X[kc1], _fs1Y[kc1], out float x, out float y, out _fsKX[_nXYfs], out _fsKY[_nXYfs]);
+                        // Single points use the coordinates of run op, whatever the other runs'
+                        // positions are.
+                        int kcOp = op == 2 ? kc2 : op == 3 ? kc3 : kc1;
+                        Get1PointIndexes(fsOpX[kcOp], fsOpY[kcOp], out float x, out float y, out _fsKX[_nXYfs], out _fsKY[_nXYfs]);
                         _st1[_nXYfs] = tmp1[kc1];
                         _st2[_nXYfs] = tmp2[kc2];
                         if (comboBox_NumberOfRuns.SelectedIndex == 1)
@@ -326,7 +336,7 @@ namespace EvnoMex
                         _nst12[_nXYfs] = 1; //since single point
 
                         string str3 = sfs1[kc1] + ", " +
-                                      _fs1X[kc1].ToString("0.00") + ", " + _fs1Y[kc1].ToString("0.00") + ", " + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " +
+                                      fsOpX[kcOp].ToString("0.00") + ", " + fsOpY[kcOp].ToString("0.00") + ", " + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " +
                                       _fsKX[_nXYfs].ToString("0.00") + ", " + _fsKY[_nXYfs].ToString("0.00") + ", " + _st1[_nXYfs].ToString() + ", " + _st2[_nXYfs].ToString();
                         if (comboBox_NumberOfRuns.SelectedIndex == 1)
                             {
@@ -404,6 +414,13 @@ namespace EvnoMex
                     // reprojection branch above, which handled op 3 only.
                     _nXYfs3 = _fs3.NumRows();
                     GetCoordinatesFromPointShape(_fs3, _nXYfs3, out _fs3X, out _fs3Y);
+                    }
+                // The polyline file is reopened the same way.
+                if (checkBox_Polyline.Checked)
+                    {
+                    openFileDialog_ShpFileIn.FileName = System.IO.Path.Combine(_currentRegistration.FilePath[(int)ScalarVariables.Shp_inP], textBox_ShpNameInP.Text);
+                    OpenShapeFile((int)ScalarVariables.Shp_inP);
+                    GetCoordinatesFromLineShape();
                     }
                 }   
             return nPin;

@@ -171,8 +171,8 @@ namespace EvnoMex
 			_dfs2FileIn3 = new DFS2_2016r();
 			_dfs2FileOut = new DFS2_2016r();
 			_EUM = new EUM_2012r();
-			// Without units data the form closes right after it is built.
-			if(!_EUM.okRead) Close();
+			// Without units data the form closes right after it is built, and nothing more is set up.
+			if(!_EUM.okRead) { Close(); return; }
 			_okChanging = true;
 			_currentRegistration = new Registration("Adjust_dfs2_file");
 			// Slot 0 holds the program folder, slot 8 the toolbox folder, and slot 1 the last run
@@ -195,10 +195,10 @@ namespace EvnoMex
 			updateComboBox_Path(_currentRegistration.FilePath[8], -1);
 			_okChanging = false;
 			_okESCpressed = false;
-			// Any argument switches to unattended mode, which reads args[0] to args[4] by
-			// position, so fewer than five arguments throws before the form shows. The order is:
+			// Five arguments switch to unattended mode, which reads args[0] to args[4] by
+			// position; with fewer the window opens as usual. The order is:
 			// run 1 shape, run 1 grid, run 2 shape, run 2 grid, polyline shape.
-			if (_quietMode = (args.Length > 0))
+			if (_quietMode = (args.Length > 4))
 			{
 				button_ShpFileIn1_Click(args[0]);
 				button_Dfs2FileIn1_Click(args[1]);
@@ -290,8 +290,8 @@ namespace EvnoMex
 		private void licenseToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			_currentRegistration.VerifyCodeInFile();
-			FormAbout about = new FormAbout(_currentRegistration, "Tool to adjust a dfs2 file based on MIKE SHE statistics");
-			about.ShowDialog();
+			using (FormAbout about = new FormAbout(_currentRegistration, "Tool to adjust a dfs2 file based on MIKE SHE statistics"))
+				about.ShowDialog();
 		}
 
 		private void button_ShpFileIn1_Click(object sender, EventArgs e)
@@ -362,10 +362,9 @@ namespace EvnoMex
 				UpdateInitialDir(dirname);
 
 				bool okOpen = false;
-				// Compares the chosen file with the run 2 file, ignoring case. If run 2 has no
-				// path selected, SelectedIndex is -1 and the Items lookup throws, so a path must
-				// already be selected in comboBox_ShpPathIn2.
-				if (openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn2.Items[comboBox_ShpPathIn2.SelectedIndex].ToString(), textBox_ShpNameIn2.Text),
+				// Compares the chosen file with the run 2 file, ignoring case. With no path
+				// selected for run 2 there is no run 2 file to compare with.
+				if (comboBox_ShpPathIn2.SelectedIndex > -1 && openFileDialog_ShpFileIn.FileName.Equals(Path.Combine(comboBox_ShpPathIn2.Items[comboBox_ShpPathIn2.SelectedIndex].ToString(), textBox_ShpNameIn2.Text),
 					StringComparison.OrdinalIgnoreCase))
 				{
 					System.Windows.Forms.MessageBox.Show("Shape files need to be different for each run.", "Error Message",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Hand);

@@ -146,7 +146,7 @@ namespace EvnoMex.Tests
         }
 
         [Fact]
-        public void Create_ReprojectsPointsOfAnotherProjection_AndKeepsRun1PointsForTheNextCreate()
+        public void Create_ReprojectsPointsAndPolylinesOfAnotherProjection_AndKeepsRun1PointsForTheNextCreate()
         {
             Ui.Run(() =>
             {
@@ -173,6 +173,17 @@ namespace EvnoMex.Tests
                 }
                 Assert.Empty(tool.Messages);
                 Assert.Contains("Points reprojected to dfs projection", LogOf(s));
+
+                // P2's polyline down column 3, in the stations' projection, is reprojected with them.
+                double[] line = { 1350, 2050, 1350, 2350 };
+                toLonLat.Transform(ref line[0], ref line[1]);
+                toLonLat.Transform(ref line[2], ref line[3]);
+                string lines = Data.Lines(s.Dir, "lonlat_lines", ("P2", line));
+                File.WriteAllText(Path.ChangeExtension(lines, ".prj"), Data.Wgs84);
+                tool.Call("button_ShpFileInP_Click", lines);
+                float[,] kLine = tool.Create(s);
+                Assert.Equal(new[] { 1f, 1f, 1f, 1f }, Enumerable.Range(0, 4).Select(row => (float)Math.Round(kLine[row, 3], 3)));
+                Assert.DoesNotContain("outside the grid area", LogOf(s));
             });
         }
 

@@ -28,6 +28,10 @@ namespace EvnoMex.Tests
                 Assert.Equal("", tool.Text("textBox_Dfs2ProjIn1"));
                 Assert.Empty(tool.Combo("comboBox_Items1").Items);
                 Assert.Equal("Input dfs2 file not read", tool.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
+                // The refused name is cleared, so a later cancel doesn't take its header as read.
+                Assert.Equal("", tool.Text("textBox_Dfs2NameIn1"));
+                tool.Call("button_Dfs2FileIn1_Click", Path.Combine(dir, "missing.dfs2"));
+                Assert.Equal("Input dfs2 file not read.", tool.Get<ToolStripStatusLabel>("toolStripStatusLabel1").Text);
             });
         }
 

@@ -53,7 +53,8 @@ namespace EvnoMex.Tests
 
     /// <summary>
     /// The form as Program creates it, with its private members reached by reflection. Every
-    /// modal box or dialog it opens is closed at once and its caption and text kept in Messages.
+    /// modal box or dialog it opens is closed at once and its caption and text (a dialog's: the
+    /// texts of its controls) kept in Messages.
     /// </summary>
     sealed class Tool
     {
@@ -81,7 +82,7 @@ namespace EvnoMex.Tests
             foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
             {
                 FieldInfo text = open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                Messages.Add(open.Text + ": " + (text == null ? "" : text.GetValue(open)));
+                Messages.Add(open.Text + ": " + (text == null ? string.Join("\n", open.Controls.Cast<Control>().Select(c => c.Text)) : text.GetValue(open)));
                 Dialogs.Add(open);
                 open.Close();
             }

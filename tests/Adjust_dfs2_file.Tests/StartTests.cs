@@ -33,8 +33,8 @@ namespace EvnoMex.Tests
             {
                 Tool tool = new Tool();
                 tool.Click("licenseToolStripMenuItem_Click");
-                FormAbout about = tool.Dialogs.OfType<FormAbout>().Single();
-                string text = string.Join("\n", about.Controls.Cast<Control>().Select(c => c.Text));
+                Assert.IsType<FormAbout>(tool.Dialogs.Single());
+                string text = tool.Messages.Single();
                 Assert.Contains("Adjust_dfs2_file", text);
                 Assert.Contains("Tool to adjust a dfs2 file based on MIKE SHE statistics", text);
                 Assert.Contains("Trial version", text);
