@@ -415,8 +415,8 @@ namespace EvnoMex
                     _nXYfs3 = _fs3.NumRows();
                     GetCoordinatesFromPointShape(_fs3, _nXYfs3, out _fs3X, out _fs3Y);
                     }
-                // The polyline file is reopened the same way.
-                if (checkBox_Polyline.Checked)
+                // The polyline file, if it was reprojected above, is reopened the same way.
+                if (checkBox_Polyline.Checked && _fsP.CanReproject)
                     {
                     openFileDialog_ShpFileIn.FileName = System.IO.Path.Combine(_currentRegistration.FilePath[(int)ScalarVariables.Shp_inP], textBox_ShpNameInP.Text);
                     OpenShapeFile((int)ScalarVariables.Shp_inP);
