@@ -200,7 +200,7 @@ namespace EvnoMex
                                 // The weight grows with the spread between the runs, so points
                                 // where the runs disagree more pull harder in the spatial
                                 // interpolation. _nst12 must be nonzero at every point.
-                                s12[i] = (float)Math.Abs(_st1[i] - _st2[i]) / _nst12[i];
+                                s12[i] = Math.Abs(_st1[i] - _st2[i]) / _nst12[i];
                                 _logfile.WriteLine(i.ToString() + ", " + _fsKX[i].ToString("0.00") + ", " + _fsKY[i].ToString("0.00") + ", " + _st1[i] + ", " + _st2[i] + ", " + s0[i].ToString("0.00") + ", " + s12[i].ToString("0.00000"));
                             }
                             else

@@ -393,10 +393,10 @@ namespace EvnoMex
 
 					// The projection name is preferred, then the geographic datum name, otherwise
 					// the field is left blank.
-					if (((DotSpatial.Data.IReproject)_fs1).Projection.Name != null)
-						textBox_ShpProjIn1.Text = ((DotSpatial.Data.IReproject)_fs1).Projection.Name;
-					else if (((DotSpatial.Data.IReproject)_fs1).Projection.GeographicInfo.Name != null)
-						textBox_ShpProjIn1.Text = ((DotSpatial.Data.IReproject)_fs1).Projection.GeographicInfo.Name;
+					if (_fs1.Projection.Name != null)
+						textBox_ShpProjIn1.Text = _fs1.Projection.Name;
+					else if (_fs1.Projection.GeographicInfo.Name != null)
+						textBox_ShpProjIn1.Text = _fs1.Projection.GeographicInfo.Name;
 					else
 						textBox_ShpProjIn1.Text = "";
 
