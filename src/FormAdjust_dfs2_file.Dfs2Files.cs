@@ -44,7 +44,7 @@ namespace EvnoMex
                 _dfs2FileIn1.FilePath = filenamePath;
                 // Slot 5 of the registration paths belongs to grid 1, slot 6 to grid 2 and slot 7
                 // to grid 3. The path combo indices 3, 4 and 5 follow the same order.
-                _currentRegistration.FilePath[5] = _dfs2FileIn1.FilePath;
+                _currentRegistration.FilePath[(int)ScalarVariables.Dfs2_input] = _dfs2FileIn1.FilePath;
                 UpdateInitialDir(_dfs2FileIn1.FilePath);
                 updateComboBox_Path(filenamePath, 3);
                 _dfs2FileIn1.ReadHeader(true, false);

@@ -358,7 +358,7 @@ namespace EvnoMex
 			if (File.Exists(filename))
 			{
 				String dirname = Path.GetDirectoryName(filename);
-				_currentRegistration.FilePath[1] = dirname;
+				_currentRegistration.FilePath[(int)ScalarVariables.Shp_input] = dirname;
 				UpdateInitialDir(dirname);
 
 				bool okOpen = false;
@@ -372,7 +372,7 @@ namespace EvnoMex
 				else
 				{
 					textBox_ShpNameIn1.Text = Path.GetFileName(filename);
-					okOpen = OpenShapeFile(1);
+					okOpen = OpenShapeFile((int)ScalarVariables.Shp_input);
 				}
 
 				// On failure every run 1 field is cleared, so a later step never finds a shape
