@@ -47,7 +47,7 @@ namespace EvnoMex
                 }
             if (!go_reproject) _logfile.WriteLine("Unknown projection case => No reprojection of the points.");
 
-            bool go_reproject2 = false;
+            bool same_projection = false;
             // If the grid projection name equals either the entered text or the ESRI string of the
             // Run 1 shape file, the projections are taken as equal and nothing is reprojected.
             if (
@@ -57,11 +57,11 @@ namespace EvnoMex
                  )
                )
                 {
-                go_reproject2 = true;
+                same_projection = true;
                 }
 
-            if (go_reproject2) _logfile.WriteLine("Shape file projection assumed equal as projection in output dfs file grid => No reprojection of the points.");
-            if (!go_reproject2 && go_reproject) 
+            if (same_projection) _logfile.WriteLine("Shape file projection assumed equal as projection in output dfs file grid => No reprojection of the points.");
+            if (!same_projection && go_reproject) 
                 {
                 _logfile.WriteLine("Shape file projection assumed different from projection in output dfs file grid => Points reprojected to dfs projection.");
 
