@@ -479,8 +479,7 @@ namespace EvnoMex
                 // Any parse failure, including a DBNull cell whose text is empty, maps to NoData0.
                 try
                     {
-                    string stmp = myRow[kc].ToString();
-                    x[i] = float.Parse(stmp, CultureInfo.InvariantCulture);
+                    x[i] = float.Parse(myRow[kc].ToString(), CultureInfo.InvariantCulture);
                     }
                 catch
                     {
